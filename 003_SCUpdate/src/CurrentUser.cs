@@ -1,0 +1,73 @@
+using System;
+using System.Runtime.Serialization.Formatters.Binary;
+using System.IO;
+
+namespace SCUpdate
+{
+    /// <summary>
+    /// 保存在本地的上次登录的用户信息
+    /// </summary>
+    [Serializable()]
+    public class CurrentUser
+    {
+        private string m_strUserName = "";
+        private string m_strPsw;
+        /// <summary>
+        /// 用户名
+        /// </summary>
+        public string UserName
+        {
+            get { return m_strUserName; }
+            set { m_strUserName = value; }
+        }
+
+        /// <summary>
+        /// 密码
+        /// </summary>
+        public string Password
+        {
+            get { return m_strPsw; }
+            set { m_strPsw = value; }
+        }
+        public void Save()
+        {
+            byte[] data = SerializeHelper.SerializeObject(this);
+            SerializeHelper.WriteFile(data, strPath);
+        }
+
+        public void Clear()
+        {
+            try
+            {
+                if (File.Exists(strPath))
+                    File.Delete(strPath);
+            }
+            catch (Exception ex)
+            {
+                // A failed delete is only logged, so the file may remain.
+                Log.AddLog("清除自动登录时出错" + Environment.NewLine + ex);
+            }
+        }
+
+        /// <summary>
+        /// Kept beside the executable, so everyone running this copy shares the file.
+        /// </summary>
+        private static string strPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "currentUser.dat");
+        /// <summary>
+        /// Read errors, and a file holding a type outside the binder's list, are not caught here
+        /// and reach the caller. A missing file gives an empty user.
+        /// </summary>
+        public static CurrentUser CreateInstance()
+        {
+            if (File.Exists(strPath))
+            {
+                byte[] data = SerializeHelper.ReadFile(strPath);
+                return (CurrentUser)SerializeHelper.DeserializeObject(data);
+            }
+            else
+            {
+                return new CurrentUser();
+            }
+        }
+    }
+}
