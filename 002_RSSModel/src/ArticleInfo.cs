@@ -14,7 +14,7 @@ namespace RSS.Model
         /// <summary>
         /// 文章ID
         /// </summary>
-        [PrimaryKey(PrimaryKeyType.AutoIncrement)]
+        [PrimaryKey(PrimaryKeyType.AutoGenerate)]
         public System.Int64 ID 
         {
             get { return this.m_Id; }

@@ -20,7 +20,7 @@ namespace RSS.Model
         /// <summary>
         /// 订阅id
         /// </summary>
-        [PrimaryKey("id", PrimaryKeyType.AutoIncrement)]
+        [PrimaryKey("id", PrimaryKeyType.AutoGenerate)]
         public System.Int64 Id
         {
             get { return this.m_id; }

@@ -14,7 +14,7 @@ namespace RSS.Model
         /// <summary>
         /// 标签id
         /// </summary>
-        [PrimaryKey(PrimaryKeyType.AutoIncrement)]
+        [PrimaryKey(PrimaryKeyType.AutoGenerate)]
         public System.Int64 ID
         {
             get { return this.m_id; }
