@@ -2,6 +2,8 @@ using System;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.IO;
 
+using Log = RSS.Model.Common;
+
 namespace SCUpdate
 {
     /// <summary>

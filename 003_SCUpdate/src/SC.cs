@@ -12,9 +12,9 @@ namespace SCUpdate
             get
             {
                 // Each read calls Ping.PingH again and nothing is cached, so a caller that checks
-                // twice runs it twice.
+                // twice runs it twice. The host pinged is the one the service calls go to.
                 bool bTestServer1 = false;
-                Ping.PingH("www.renvolio.com", out bTestServer1);
+                Ping.PingH(new Uri(Properties.Settings.Default.SCUpdate_com_renvolio_www_Upload).Host, out bTestServer1);
                 return bTestServer1;
             }
         }

@@ -5,6 +5,8 @@ using System.IO;
 using System.Windows.Forms;
 using System.Collections;
 
+using Log = RSS.Model.Common;
+
 namespace SCUpdate
 {
     public class UpdateSC
