@@ -39,16 +39,7 @@ namespace RSS.Tests
         /// </summary>
         protected static void Call(object o, string strName, params object[] args)
         {
-            for (Type t = o.GetType(); t != null; t = t.BaseType)
-            {
-                MethodInfo m = t.GetMethod(strName, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DeclaredOnly);
-                if (m != null)
-                {
-                    m.Invoke(o, args);
-                    return;
-                }
-            }
-            throw new MissingMethodException(strName);
+            o.GetType().GetMethod(strName, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args);
         }
 
         protected static void ClickLink(LinkLabel link)
