@@ -55,6 +55,13 @@ namespace RSS.Tests
             Assert.Equal(1, m_Tag.Delete(b));
             Assert.Equal(new[] { "改" }, m_Tag.GetAll().Select(t => t.TagName));
             Assert.False(m_Tag.Update(b));
+            // ArticleTag has no key column: nothing names one row, so nothing changes.
+            new ArticleTag().Add(1, a.ID);
+            new ArticleTag().Add(2, a.ID);
+            ArticleTagInfo link = new ArticleTagInfo { ArticleId = 1, TagId = b.ID };
+            Assert.Equal(0, new ArticleTag().Delete(link));
+            Assert.False(new ArticleTag().Update(link));
+            Assert.Equal(2L, DBHelper.ExecuteScalar("select count(1) from ArticleTag where TagId=" + a.ID));
             Assert.Equal("Tag", m_Tag.GetTableName());
             Assert.Equal("temp", new Temp().GetTableName());
         }

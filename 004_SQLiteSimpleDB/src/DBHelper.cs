@@ -34,11 +34,13 @@ namespace SQLiteSimpleDB
         /// <returns></returns>
         public static int ExecuteInsert(string strSql, params SQLiteParameter[] parm)
         {
-            SQLiteCommand cmd = new SQLiteCommand();
             // The id query runs on the same connection after the insert, so last_insert_rowid
             // returns that insert's row id; ExecuteScalar returns the first result, which is this
             // id.
             strSql += ";SELECT last_insert_rowid ()";
+            // The command is disposed with the connection, so its statement does not keep the
+            // database file open after the call.
+            using (SQLiteCommand cmd = new SQLiteCommand())
             using (SQLiteConnection conn = new SQLiteConnection(connectionString))
             {
                 DBHelper.PrepareCommand(cmd, conn, null, CommandType.Text, strSql, parm);
@@ -101,10 +103,9 @@ namespace SQLiteSimpleDB
         public static int ExecuteNonQuery(string connectionString, CommandType cmdType, string cmdText, params SQLiteParameter[] commandParameters)
         {
 
-            SQLiteCommand cmd = new SQLiteCommand();
-
             // A new connection is opened and closed on each call, so separate calls do not share a
             // transaction.
+            using (SQLiteCommand cmd = new SQLiteCommand())
             using (SQLiteConnection conn = new SQLiteConnection(connectionString))
             {
                 DBHelper.PrepareCommand(cmd, conn, null, cmdType, cmdText, commandParameters);
@@ -127,12 +128,13 @@ namespace SQLiteSimpleDB
 
             // The caller's connection is opened if it is closed but is never closed here; the
             // caller keeps ownership of it.
-            SQLiteCommand cmd = new SQLiteCommand();
-
-            DBHelper.PrepareCommand(cmd, connection, null, cmdType, cmdText, commandParameters);
-            int val = cmd.ExecuteNonQuery();
-            cmd.Parameters.Clear();
-            return val;
+            using (SQLiteCommand cmd = new SQLiteCommand())
+            {
+                DBHelper.PrepareCommand(cmd, connection, null, cmdType, cmdText, commandParameters);
+                int val = cmd.ExecuteNonQuery();
+                cmd.Parameters.Clear();
+                return val;
+            }
         }
 
         /// <summary>
@@ -146,14 +148,15 @@ namespace SQLiteSimpleDB
         public static int ExecuteNonQuery(SQLiteTransaction trans, CommandType cmdType, string cmdText, params SQLiteParameter[] commandParameters)
         {
 
-            SQLiteCommand cmd = new SQLiteCommand();
-
-            // The command runs on the transaction's own connection, so it takes part in that
-            // transaction.
-            DBHelper.PrepareCommand(cmd, trans.Connection, trans, cmdType, cmdText, commandParameters);
-            int val = cmd.ExecuteNonQuery();
-            cmd.Parameters.Clear();
-            return val;
+            using (SQLiteCommand cmd = new SQLiteCommand())
+            {
+                // The command runs on the transaction's own connection, so it takes part in that
+                // transaction.
+                DBHelper.PrepareCommand(cmd, trans.Connection, trans, cmdType, cmdText, commandParameters);
+                int val = cmd.ExecuteNonQuery();
+                cmd.Parameters.Clear();
+                return val;
+            }
         }
 
         #endregion
@@ -257,8 +260,7 @@ namespace SQLiteSimpleDB
         /// <returns></returns>
         public static object ExecuteScalar(string connectionString, CommandType cmdType, string cmdText, params SQLiteParameter[] commandParameters)
         {
-            SQLiteCommand cmd = new SQLiteCommand();
-
+            using (SQLiteCommand cmd = new SQLiteCommand())
             using (SQLiteConnection conn = new SQLiteConnection(connectionString))
             {
                 // The connection is disposed when the using block ends, so the returned value must
@@ -281,12 +283,13 @@ namespace SQLiteSimpleDB
         public static object ExecuteScalar(SQLiteConnection connection, CommandType cmdType, string cmdText, params SQLiteParameter[] commandParameters)
         {
 
-            SQLiteCommand cmd = new SQLiteCommand();
-
-            PrepareCommand(cmd, connection, null, cmdType, cmdText, commandParameters);
-            object val = cmd.ExecuteScalar();
-            cmd.Parameters.Clear();
-            return val;
+            using (SQLiteCommand cmd = new SQLiteCommand())
+            {
+                PrepareCommand(cmd, connection, null, cmdType, cmdText, commandParameters);
+                object val = cmd.ExecuteScalar();
+                cmd.Parameters.Clear();
+                return val;
+            }
 
         }
         #endregion
@@ -326,8 +329,7 @@ namespace SQLiteSimpleDB
         /// <returns></returns>
         public static DataSet ExecuteDataset(string connectionString, CommandType cmdType, string cmdText, params SQLiteParameter[] commandParameters)
         {
-            SQLiteCommand cmd = new SQLiteCommand();
-
+            using (SQLiteCommand cmd = new SQLiteCommand())
             using (SQLiteConnection connection = new SQLiteConnection(connectionString))
             {
                 DBHelper.PrepareCommand(cmd, connection, null, cmdType, cmdText, commandParameters);
@@ -353,15 +355,16 @@ namespace SQLiteSimpleDB
         public static DataSet ExecuteDataset(SQLiteConnection connection, CommandType cmdType, string cmdText, params SQLiteParameter[] commandParameters)
         {
 
-            SQLiteCommand cmd = new SQLiteCommand();
-
-            // Parameters are not cleared here, so the same parameter objects cannot be added to
-            // another command afterwards.
-            DBHelper.PrepareCommand(cmd, connection, null, cmdType, cmdText, commandParameters);
-            SQLiteDataAdapter dadapter = new SQLiteDataAdapter(cmd);
-            DataSet val = new DataSet();
-            dadapter.Fill(val);
-            return val;
+            using (SQLiteCommand cmd = new SQLiteCommand())
+            {
+                // Parameters are not cleared here, so the same parameter objects cannot be added to
+                // another command afterwards.
+                DBHelper.PrepareCommand(cmd, connection, null, cmdType, cmdText, commandParameters);
+                SQLiteDataAdapter dadapter = new SQLiteDataAdapter(cmd);
+                DataSet val = new DataSet();
+                dadapter.Fill(val);
+                return val;
+            }
 
         }
         #endregion

@@ -162,8 +162,11 @@ namespace SQLiteSimpleDB
 
             string tableName = GetTableName(t);
 
-            // With no non-null key the statement has no WHERE clause and updates every row in the
-            // table.
+            // With no non-null key no row is named, so nothing is updated.
+            if (strWhere == "")
+            {
+                return false;
+            }
             string strSql = "update " + tableName + " set " + strColumName + strWhere;
 
             // Returns true only when at least one row changed, so a missing row gives false.
@@ -220,7 +223,11 @@ namespace SQLiteSimpleDB
 
             string tableName = GetTableName(t);
 
-            // If no key has a value, strWhere stays empty and every row in the table is deleted.
+            // If no key has a value, no row is named and nothing is deleted.
+            if (strWhere == "")
+            {
+                return 0;
+            }
             string strSql = "delete from " + tableName + strWhere;
 
             return DBHelper.ExecuteNonQuery(strSql, parms);
@@ -245,15 +252,20 @@ namespace SQLiteSimpleDB
 
             SQLiteDataReader reader = DBHelper.ExecuteReader(strSql, parm);
 
-            if (reader.Read())
+            try
             {
-                info = GetByReader(reader);
+                if (reader.Read())
+                {
+                    info = GetByReader(reader);
+                }
             }
-
-            // Closing the reader also closes its connection, because ExecuteReader opened it with
-            // CommandBehavior.CloseConnection.
-            reader.Close();
-            reader.Dispose();
+            finally
+            {
+                // Closing the reader also closes its connection, because ExecuteReader opened it
+                // with CommandBehavior.CloseConnection; this runs even when mapping the row throws.
+                reader.Close();
+                reader.Dispose();
+            }
 
             return info;
         }
