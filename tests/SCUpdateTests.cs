@@ -104,6 +104,10 @@ namespace RSS.Tests
         {
             WriteShortcut("", "首页", "http://a/home");
             WriteShortcut("技术", "Daily News", "http://a/news\r");
+            // A refused upload is not recorded as done and goes again with the right login.
+            UpdateSC.User = new CurrentUser { UserName = "demo", Password = "bad" };
+            UpdateSC.UploadLocalUrl();
+            UpdateSC.User = m_User;
             UpdateSC.UploadLocalUrl();
             UpdateSC.UploadLocalUrl();
             SCDown[] arr = SC.GetSc(m_User, -1);
@@ -155,6 +159,9 @@ namespace RSS.Tests
         [Fact]
         public void CurrentUserSavesLoadsAndClears()
         {
+            new CurrentUser { UserName = "demo", Password = "secret-password" }.Save();
+            string strFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "currentUser.dat");
+            Assert.DoesNotContain("secret-password", System.Text.Encoding.UTF8.GetString(File.ReadAllBytes(strFile)));
             m_User.Save();
             CurrentUser loaded = CurrentUser.CreateInstance();
             Assert.Equal("demo", loaded.UserName);
@@ -164,13 +171,18 @@ namespace RSS.Tests
         }
 
         [Fact]
-        public void UploadSettingsDefaultsOnBadFile()
+        public void SavedFilesDefaultOnBadFile()
         {
             string strFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "scsettings.dat");
             File.WriteAllText(strFile, "not a settings file");
             UploadSettings settings = UploadSettings.CreateInstance();
             File.Delete(strFile);
             Assert.True(settings.AutoUpload && settings.AutoDownload && settings.IsPublic && settings.AutoRun);
+
+            // The record of handled addresses loads when UploadUrl is first used.
+            File.WriteAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "upload.dat"), "not a record");
+            typeof(UploadUrl).TypeInitializer.Invoke(null, null);
+            Assert.False(UploadUrl.IsExist("http://a/"));
         }
 
         [Fact]

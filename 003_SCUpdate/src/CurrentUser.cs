@@ -1,6 +1,7 @@
 using System;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.IO;
+using System.Security.Cryptography;
 
 using Log = RSS.Model.Common;
 
@@ -34,7 +35,8 @@ namespace SCUpdate
         public void Save()
         {
             byte[] data = SerializeHelper.SerializeObject(this);
-            SerializeHelper.WriteFile(data, strPath);
+            // Protected for the user who saves it, so the password is not written in plain text.
+            SerializeHelper.WriteFile(ProtectedData.Protect(data, null, DataProtectionScope.CurrentUser), strPath);
         }
 
         public void Clear()
@@ -52,18 +54,28 @@ namespace SCUpdate
         }
 
         /// <summary>
-        /// Kept beside the executable, so everyone running this copy shares the file.
+        /// Kept beside the executable, so everyone running this copy shares the file; only the
+        /// user who saved it can read the login in it.
         /// </summary>
         private static string strPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "currentUser.dat");
         /// <summary>
         /// Read errors, and a file holding a type outside the binder's list, are not caught here
-        /// and reach the caller. A missing file gives an empty user.
+        /// and reach the caller. A missing file, or one this user did not save (another user's,
+        /// or a plain-text one from before), gives an empty user.
         /// </summary>
         public static CurrentUser CreateInstance()
         {
             if (File.Exists(strPath))
             {
                 byte[] data = SerializeHelper.ReadFile(strPath);
+                try
+                {
+                    data = ProtectedData.Unprotect(data, null, DataProtectionScope.CurrentUser);
+                }
+                catch (CryptographicException)
+                {
+                    return new CurrentUser();
+                }
                 return (CurrentUser)SerializeHelper.DeserializeObject(data);
             }
             else

@@ -68,9 +68,8 @@ namespace SCUpdate
         /// <returns></returns>
         public static bool UploadSc(CurrentUser user, string strTitle, string strUrl, string strTypeName, bool bPublic)
         {
-            // Trailing CR characters are trimmed first, then trailing LF, so a URL ending in
-            // "\n\r" loses both.
-            strUrl = strUrl.TrimEnd('\r').TrimEnd('\n');
+            // Trailing CR and LF characters are trimmed in any order, so "\r\n" and "\n\r" both go.
+            strUrl = strUrl.TrimEnd('\r', '\n');
             Upload up = new Upload();
             string strMsg = "";
             bool bFlag = up.UploadUrl(user.UserName, user.Password, strTypeName, strTitle, strUrl, bPublic, out strMsg);

@@ -81,7 +81,7 @@ namespace SCUpdate
             if (strFilePath == null || strFilePath == "" || data == null || data.Length == 0)
                 return;
 
-            using (FileStream fs = new FileStream(strFilePath, FileMode.OpenOrCreate))
+            using (FileStream fs = new FileStream(strFilePath, FileMode.Create))
             {
                 fs.Write(data, 0, data.Length);
             }

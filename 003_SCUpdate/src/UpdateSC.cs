@@ -262,7 +262,8 @@ namespace SCUpdate
             {                
             }
 
-            string strDir = Path.Combine(strFavoritePath, info.TypeName);
+            // A favourite with no category name (the default category) goes in Favorites itself.
+            string strDir = Path.Combine(strFavoritePath, info.TypeName == null ? "" : info.TypeName);
 
             //分类目录必须位于收藏夹目录之内
             string strBase = Path.GetFullPath(strFavoritePath).TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar) + Path.DirectorySeparatorChar;
@@ -350,11 +351,11 @@ namespace SCUpdate
                         System.Windows.Forms.Application.DoEvents();
 
                         // Only addresses not yet recorded are sent, and the record holds both
-                        // uploaded and downloaded addresses.
+                        // uploaded and downloaded addresses. One the service refuses is not
+                        // recorded, so it is sent again next time.
                         if (!UploadUrl.IsExist(info.Url))
                         {
-                            SC.UploadSc(User, info.Title, info.Url, info.TypeName, m_Settings.IsPublic);
-                            if (!UploadUrl.IsExist(info.Url))
+                            if (SC.UploadSc(User, info.Title, info.Url, info.TypeName, m_Settings.IsPublic) && !UploadUrl.IsExist(info.Url))
                                 UploadUrl.Add(info.Url);
                         }
                     }

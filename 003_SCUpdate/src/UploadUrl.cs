@@ -17,8 +17,15 @@ namespace SCUpdate
             if (!File.Exists(strFile))
                 return;
 
-            byte[] data = SerializeHelper.ReadFile(strFile);
-            m_htUploadUrl = (Hashtable)SerializeHelper.DeserializeObject(data);
+            try
+            {
+                byte[] data = SerializeHelper.ReadFile(strFile);
+                m_htUploadUrl = (Hashtable)SerializeHelper.DeserializeObject(data);
+            }
+            catch (Exception)
+            {
+                // A file that cannot be read leaves the record empty, as on first use.
+            }
         }
 
         public static bool IsExist(string strUrl)

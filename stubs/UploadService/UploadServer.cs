@@ -185,7 +185,11 @@ namespace UploadService
                     writer.WriteElementString("Title", ServiceNs, sc[1]);
                     writer.WriteElementString("Url", ServiceNs, sc[2]);
                     writer.WriteElementString("TypeId", ServiceNs, sc[3]);
-                    writer.WriteElementString("TypeName", ServiceNs, TypeName(user, sc[3]));
+                    // 默认分类(0)没有分类名称, 代理得到 null
+                    if (sc[3] != "0")
+                    {
+                        writer.WriteElementString("TypeName", ServiceNs, TypeName(user, sc[3]));
+                    }
                     writer.WriteEndElement();
                 }
             }
