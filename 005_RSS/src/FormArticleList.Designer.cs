@@ -10,6 +10,11 @@ namespace RSS
             {
                 components.Dispose();
             }
+            if (disposing)
+            {
+                m_BoldFont.Dispose();
+                m_RegularFont.Dispose();
+            }
             base.Dispose(disposing);
         }
 

@@ -25,6 +25,9 @@ namespace RSS
         private Article m_Article = new Article();
         private string m_strTitle = "";
         private RSS.DAL.Tag m_Tag = new RSS.DAL.Tag();
+        //未读和已读标题的字体,每次重绘行时共用
+        private Font m_BoldFont;
+        private Font m_RegularFont;
 
         public delegate void SetReaded(long rssId, long count);
         public event SetReaded OnSetReaded;
@@ -35,6 +38,8 @@ namespace RSS
         public FormArticleList()
         {
             InitializeComponent();
+            m_BoldFont = new Font(dgrView.Font, FontStyle.Bold);
+            m_RegularFont = new Font(dgrView.Font, FontStyle.Regular);
             LoadTag();
             dgrView.AutoGenerateColumns = false;
         }
@@ -205,13 +210,13 @@ namespace RSS
                     row.Cells["IsRead"].Value = info.IsRead;
                 }
                 dgrView.ClearSelection();
-                dgrView.SelectionChanged += new EventHandler(dgrView_SelectionChanged);
                 arr = null;
             }
             catch (Exception ex)
             {
                 MessageBox.Show("显示RSS时出错" + System.Environment.NewLine + ex);
             }
+            dgrView.SelectionChanged += new EventHandler(dgrView_SelectionChanged);
             dgrView.ResumeLayout();
         }
         /// <summary>
@@ -247,12 +252,12 @@ namespace RSS
             if (!IsRead)
             {
                 row.DefaultCellStyle.Font
-                    = new Font(dgrView.Font, FontStyle.Bold);
+                    = m_BoldFont;
             }
             else
             {
                 row.DefaultCellStyle.Font
-                    = new Font(dgrView.Font, FontStyle.Regular);
+                    = m_RegularFont;
             }
         }
 
@@ -276,9 +281,10 @@ namespace RSS
             string strPubDate = Convert.ToString(dgrView.SelectedRows[0].Cells["pubDate"].Value);
             //显示文章
             string strDescription = m_Article.GetDescription(m_Id);
-            string strHtml = "<div style=\"text-align:center;\"><h1>" + m_strArticleTitle
+            //标题和作者是纯文本,转义后放入页面;正文本身是 HTML
+            string strHtml = "<div style=\"text-align:center;\"><h1>" + System.Net.WebUtility.HtmlEncode(m_strArticleTitle)
                 + "</h1></div><div style=\"text-align:center;\"><span>作者："
-                + strAuthor + "</span><span style=\"margin-left:10px;\">日期："
+                + System.Net.WebUtility.HtmlEncode(strAuthor) + "</span><span style=\"margin-left:10px;\">日期："
                 + strPubDate + "</span></div><div style=\"padding-left:10px;\">"
                 + strDescription + "</div>";
             webPriview.DocumentText = strHtml;
