@@ -38,8 +38,6 @@ namespace SQLiteSimpleDB
             // returns that insert's row id; ExecuteScalar returns the first result, which is this
             // id.
             strSql += ";SELECT last_insert_rowid ()";
-            // The command is disposed with the connection, so its statement does not keep the
-            // database file open after the call.
             using (SQLiteCommand cmd = new SQLiteCommand())
             using (SQLiteConnection conn = new SQLiteConnection(connectionString))
             {
